@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// The type of GameManager.player.
+/// </summary>
+public class Player {
+
+}

@@ -1,0 +1,9 @@
+// Stand-in for the native share sheet plug-in: prints what would be shared.
+using System;
+
+public class NativeShare
+{
+    public static readonly NativeShare Instance = new NativeShare();
+
+    public void ShareScreenshotWithText(string text) { Console.WriteLine("[share] screenshot with \"" + text + "\""); }
+}
