@@ -18,10 +18,10 @@ public class InAppPurchases : Singleton<InAppPurchases> {
 	/// </summary>
 	public bool EverythingUnlocked {
 		get {
-			return PlayerPrefs.GetInt (UNLOCK_EVERYTHING, 0) == 1;
+			return PlayerPrefs.GetInt ("EverythingUnlocked", 0) == 1;
 		}
 		set {
-			PlayerPrefs.SetInt (UNLOCK_EVERYTHING, value ? 1 : 0);
+			PlayerPrefs.SetInt ("EverythingUnlocked", value ? 1 : 0);
 		}
 	}
 

@@ -250,9 +250,9 @@ public static class GamePlayer
         pages.previousButtonClikced = Button(root, "Previous", () => { pages.OnPreviousButtonClicked(); panel.ActiveCenterOnChild(); }, -560, 0);
         pages.previousButtonClikced.SetActive(false);
 
-        GameObject boxObject = Button(root, "SurprizeBox", () => { }, 500, 250, Blank("surprise box", 100, 100));
+        GameObject boxObject = Picture(root, "SurprizeBox", Blank("surprise box", 100, 100), 500, 250).gameObject;
         SurprizeBox box = boxObject.AddComponent<SurprizeBox>();
-        boxObject.GetComponent<UIButton>().onClick = box.OnSurprizeBoxClicked;
+        boxObject.AddComponent<UIButton>().onClick = box.OnSurprizeBoxClicked;
         TweenScale grow = boxObject.AddComponent<TweenScale>();
         grow.from = new Vector3(0, 0, 1);
         grow.factor = 1;

@@ -77,6 +77,7 @@ public class RuleTests : GameTest
         Assert.Null(Art("Girl/backhairs"));
         Assert.Equal(new Vector3(29, 171, 0), Find("Girl/fronthairs").transform.localPosition);
         Do("click Next");
+        Assert.True(Shown("UnlockCharacter"));
         Assert.Null(Art("Girl/backhairs"));
         Assert.Equal("BodyItems/Hair/Front/0", Art("Girl/Outfit/Hair"));
         Do("click NextCharacter", "click Characters/2", "wait 1.5");
