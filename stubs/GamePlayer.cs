@@ -5,6 +5,7 @@
 //   wait SECONDS  lets that much game time pass
 //   show          prints the panel stack and the top panel's active objects
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using ChartboostSDK;
@@ -51,9 +52,15 @@ public static class GamePlayer
         Engine.Frame(FrameSeconds);
     }
 
+    /// <summary>The panels on the stack, bottom first: a push adds the newest object, a pop removes it.</summary>
+    private static IEnumerable<GameObject> Panels()
+    {
+        return Engine.objects.Where(go => go.transform.parent == null && go.GetComponent<BasePanel>() != null);
+    }
+
     internal static GameObject TopPanel()
     {
-        return Engine.objects.Last(go => go.transform.parent == null && go.GetComponent<BasePanel>() != null);
+        return Panels().Last();
     }
 
     /// <summary>The object at that path of names under the top panel, or null.</summary>
@@ -79,7 +86,7 @@ public static class GamePlayer
 
     private static void Show()
     {
-        Console.WriteLine("panels: " + string.Join(" > ", Engine.objects.Where(go => go.transform.parent == null && go.GetComponent<BasePanel>() != null).Select(go => go.name)));
+        Console.WriteLine("panels: " + string.Join(" > ", Panels().Select(go => go.name)));
         Show(TopPanel().transform, "");
     }
 
