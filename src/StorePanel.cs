@@ -47,8 +47,8 @@ public class StorePanel : BasePanel
 	}
 
     /// <summary>
-    /// Category handlers use fixed positions 0, 1 and 2 in categoriesList; each needs a matching
-    /// entry added in Start.
+    /// Category handlers use fixed positions 0, 1 and 2 in categoriesList; one whose entry Start
+    /// did not add only closes the store.
     /// </summary>
     public void OnCategoryOneClicked()
     {
@@ -74,7 +74,7 @@ public class StorePanel : BasePanel
 
         GameNavigationController.Instance.PopMenu();
 
-        if (categoriesList[1].isLocked)
+        if (categoriesList.Count > 1 && categoriesList[1].isLocked)
         {
             Singleton<InAppPurchases>.Instance.itemToUnlockText = "Eggs Category";
             Singleton<InAppPurchases>.Instance.itemToUnlockTexture = itemsTextures[1];
@@ -89,7 +89,7 @@ public class StorePanel : BasePanel
 
         GameNavigationController.Instance.PopMenu();
 
-        if (categoriesList[2].isLocked)
+        if (categoriesList.Count > 2 && categoriesList[2].isLocked)
         {
             Singleton<InAppPurchases>.Instance.itemToUnlockText = "Bacons Category";
             Singleton<InAppPurchases>.Instance.itemToUnlockTexture = itemsTextures[2];

@@ -310,6 +310,13 @@ public class JobTests : GameTest
         Assert.Equal("blank watch video greyed", Art("Character2"));
         Do("click Close");
         Assert.Equal("MainMenu", Top);
+
+        // The second and third categories have no entry: they only close the store.
+        Do("click Store");
+        GamePlayer.TopPanel().GetComponent<StorePanel>().OnCategoryTwoClicked();
+        Do("click Store");
+        GamePlayer.TopPanel().GetComponent<StorePanel>().OnCategoryThreeClicked();
+        Assert.Equal("MainMenu", Top);
     }
 
     [Fact]
