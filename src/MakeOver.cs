@@ -7,7 +7,7 @@ using UnityEngine;
 /// </summary>
 public class MakeOver : BasePanel
 {
-	BaseItem itemsToUnlock;
+	BaseItem itemToUnlock;
 	public UITexture character;
 	public UITexture vast,eyes,face,backhairs,fronthairs,leftArm,rightArm,panti;
 	public UITexture[] bodyItems;
@@ -251,7 +251,7 @@ public class MakeOver : BasePanel
 		} else {
 			// The locked item is kept so the popup knows what to unlock. Its name must be a key in
 			// the dictionary, or the lookup throws.
-			itemsToUnlock = GameManager.Instance.banglesDictionary [item.name];
+			itemToUnlock = GameManager.Instance.banglesDictionary [item.name];
 			if (!GameManager.Instance.banglesDictionary [item.name].isLocked) {
 				SoundManager.Instance.PlayButton1Sound ();
 				// The worn item starts on top of the tapped grid cell and then tweens to its
@@ -273,7 +273,7 @@ public class MakeOver : BasePanel
 			} else {
 				// Hands the item, label and icon to the shared purchase state before pushing the
 				// popup, because the popup reads them from there.
-				InAppPurchases.Instance.itemToUnlock = itemsToUnlock;
+				InAppPurchases.Instance.itemToUnlock = itemToUnlock;
 				InAppPurchases.Instance.itemToUnlockText = "Bangles";
 				InAppPurchases.Instance.itemToUnlockTexture = item.gameObject.GetComponent<UITexture> ().mainTexture;
 				GameNavigationController.Instance.PushPanel (GameNavigationController.GameState.WatchVideoPopUp);
@@ -289,7 +289,7 @@ public class MakeOver : BasePanel
 			GameManager.Instance.dressName = null;
 			bodyItems [1].mainTexture = null;
 		} else {
-			itemsToUnlock = GameManager.Instance.dressDictionary [item.name];
+			itemToUnlock = GameManager.Instance.dressDictionary [item.name];
 			if (!GameManager.Instance.dressDictionary [item.name].isLocked) {
 				SoundManager.Instance.PlayButton1Sound ();
 				dressesGridPosition = new Vector3 (item.transform.position.x, item.transform.position.y, item.transform.position.z);
@@ -309,7 +309,7 @@ public class MakeOver : BasePanel
 				GameManager.Instance.skirtName = null;
 				EmitShineNew.Instance.EmitTheParticles();
 			} else {
-				InAppPurchases.Instance.itemToUnlock = itemsToUnlock;
+				InAppPurchases.Instance.itemToUnlock = itemToUnlock;
 				InAppPurchases.Instance.itemToUnlockText = "Dress";
 				InAppPurchases.Instance.itemToUnlockTexture = item.gameObject.GetComponent<UITexture> ().mainTexture;
 				GameNavigationController.Instance.PushPanel (GameNavigationController.GameState.WatchVideoPopUp);
@@ -324,7 +324,7 @@ public class MakeOver : BasePanel
 			GameManager.Instance.shirtName = null;
 			bodyItems [2].mainTexture = null;
 		} else {
-			itemsToUnlock = GameManager.Instance.shirtDictionary [item.name];
+			itemToUnlock = GameManager.Instance.shirtDictionary [item.name];
 			if (!GameManager.Instance.shirtDictionary [item.name].isLocked) {
 				SoundManager.Instance.PlayButton1Sound ();
 				shirtGridPosition = new Vector3 (item.transform.position.x, item.transform.position.y, item.transform.position.z);
@@ -341,7 +341,7 @@ public class MakeOver : BasePanel
 				bodyItems [2].gameObject.GetComponent<TweenScale> ().ResetToBeginning ();
 				bodyItems [2].gameObject.GetComponent<TweenScale> ().PlayForward ();
 			} else {
-				InAppPurchases.Instance.itemToUnlock = itemsToUnlock;
+				InAppPurchases.Instance.itemToUnlock = itemToUnlock;
 				InAppPurchases.Instance.itemToUnlockText = "Shirt";
 				InAppPurchases.Instance.itemToUnlockTexture = item.gameObject.GetComponent<UITexture> ().mainTexture;
 				GameNavigationController.Instance.PushPanel (GameNavigationController.GameState.WatchVideoPopUp);
@@ -357,7 +357,7 @@ public class MakeOver : BasePanel
 			GameManager.Instance.skirtName = null;
 			bodyItems [3].mainTexture = null;
 		} else {
-			itemsToUnlock = GameManager.Instance.skirtsDictionary [item.name];
+			itemToUnlock = GameManager.Instance.skirtsDictionary [item.name];
 			if (!GameManager.Instance.skirtsDictionary [item.name].isLocked) {
 				SoundManager.Instance.PlayButton1Sound ();
 				// Skirt "5" sits two units lower on x and two higher on y than the others: (-176,
@@ -385,7 +385,7 @@ public class MakeOver : BasePanel
 				bodyItems [3].gameObject.GetComponent<TweenScale> ().ResetToBeginning ();
 				bodyItems [3].gameObject.GetComponent<TweenScale> ().PlayForward ();
 			} else {
-				InAppPurchases.Instance.itemToUnlock = itemsToUnlock;
+				InAppPurchases.Instance.itemToUnlock = itemToUnlock;
 				InAppPurchases.Instance.itemToUnlockText = "Skirt";
 				InAppPurchases.Instance.itemToUnlockTexture = item.gameObject.GetComponent<UITexture> ().mainTexture;
 				GameNavigationController.Instance.PushPanel (GameNavigationController.GameState.WatchVideoPopUp);
@@ -400,7 +400,7 @@ public class MakeOver : BasePanel
 			GameManager.Instance.shoesName = null;
 			bodyItems [4].mainTexture = null;
 		} else {
-			itemsToUnlock = GameManager.Instance.shoesDictionary [item.name];
+			itemToUnlock = GameManager.Instance.shoesDictionary [item.name];
 			if (!GameManager.Instance.shoesDictionary [item.name].isLocked) {
 				SoundManager.Instance.PlayButton1Sound ();
 				shoesGridPosition = new Vector3 (item.transform.position.x, item.transform.position.y, item.transform.position.z);
@@ -416,7 +416,7 @@ public class MakeOver : BasePanel
 				EmitShineNew.Instance.EmitTheParticles();
 
 			} else {
-				InAppPurchases.Instance.itemToUnlock = itemsToUnlock;
+				InAppPurchases.Instance.itemToUnlock = itemToUnlock;
 				InAppPurchases.Instance.itemToUnlockText = "Shoes";
 				InAppPurchases.Instance.itemToUnlockTexture = item.gameObject.GetComponent<UITexture> ().mainTexture;
 				GameNavigationController.Instance.PushPanel (GameNavigationController.GameState.WatchVideoPopUp);
@@ -424,9 +424,9 @@ public class MakeOver : BasePanel
 		}
 	}
 
-	public void EyesItemClicked (GameObject ItemName)
+	public void EyesItemClicked (GameObject item)
 	{
-		if (ItemName.name == "bin") {
+		if (item.name == "bin") {
 			SoundManager.Instance.PlayTrashSound ();
 			GameManager.Instance.eyesName = null;
 			bodyItems [5].mainTexture = null;
@@ -434,27 +434,27 @@ public class MakeOver : BasePanel
 			// the two never overlap.
 			eyes.gameObject.SetActive (true);
 		} else {
-			itemsToUnlock = GameManager.Instance.eyesDictionary [ItemName.name];
-			if (!GameManager.Instance.eyesDictionary [ItemName.name].isLocked) {
+			itemToUnlock = GameManager.Instance.eyesDictionary [item.name];
+			if (!GameManager.Instance.eyesDictionary [item.name].isLocked) {
 				SoundManager.Instance.PlayButton1Sound ();
-				GameManager.Instance.eyesName = ItemName.name;
+				GameManager.Instance.eyesName = item.name;
 				eyesUsed = true;
-				bodyItems [5].mainTexture = Resources.Load<Texture> ("BodyItems/Eyes/" + ItemName.name);
+				bodyItems [5].mainTexture = Resources.Load<Texture> ("BodyItems/Eyes/" + item.name);
 				bodyItems [5].MakePixelPerfect ();
 				eyes.gameObject.SetActive (false);
 				EmitShineNew.Instance.EmitTheParticles();
 			} else {
-				InAppPurchases.Instance.itemToUnlock = itemsToUnlock;
+				InAppPurchases.Instance.itemToUnlock = itemToUnlock;
 				InAppPurchases.Instance.itemToUnlockText = "Eye Lense";
-				InAppPurchases.Instance.itemToUnlockTexture = ItemName.gameObject.GetComponent<UITexture> ().mainTexture;
+				InAppPurchases.Instance.itemToUnlockTexture = item.gameObject.GetComponent<UITexture> ().mainTexture;
 				GameNavigationController.Instance.PushPanel (GameNavigationController.GameState.WatchVideoPopUp);
 			}
 		}
 	}
 
-	public void HairItemClicked (GameObject ItemName)
+	public void HairItemClicked (GameObject item)
 	{
-		if (ItemName.name == "bin") {
+		if (item.name == "bin") {
 			SoundManager.Instance.PlayTrashSound ();
 			GameManager.Instance.hairName = null;
 			bodyItems [6].mainTexture = null;
@@ -478,10 +478,10 @@ public class MakeOver : BasePanel
 				fronthairs.MakePixelPerfect ();
 			}
 		} else {
-			itemsToUnlock = GameManager.Instance.hairDictionary [ItemName.name];
-			if (!GameManager.Instance.hairDictionary [ItemName.name].isLocked) {
+			itemToUnlock = GameManager.Instance.hairDictionary [item.name];
+			if (!GameManager.Instance.hairDictionary [item.name].isLocked) {
 				SoundManager.Instance.PlayButton1Sound ();
-				GameManager.Instance.hairName = ItemName.name;
+				GameManager.Instance.hairName = item.name;
 				hairUsed = true;
 				// Custom hair always uses the shared offset, even for girl 2. Her own offset is
 				// set back when hair is cleared or reset.
@@ -489,24 +489,24 @@ public class MakeOver : BasePanel
 				fronthairs.transform.localPosition = allcharacterHairPositions;
 				// Hair items "0" and "1" have no back layer, so the back layer is cleared instead
 				// of loaded.
-				if (ItemName.name == "0" || ItemName.name == "1") {
-					bodyItems [6].mainTexture = Resources.Load<Texture> ("BodyItems/Hair/Front/" + ItemName.name);
+				if (item.name == "0" || item.name == "1") {
+					bodyItems [6].mainTexture = Resources.Load<Texture> ("BodyItems/Hair/Front/" + item.name);
 					bodyItems [6].MakePixelPerfect ();
 					backhairs.mainTexture = null;
 				} else {
 					// Custom front hair goes in slot 6, and the base fronthairs texture is left as
 					// it is.
-					bodyItems [6].mainTexture = Resources.Load<Texture> ("BodyItems/Hair/Front/" + ItemName.name);
+					bodyItems [6].mainTexture = Resources.Load<Texture> ("BodyItems/Hair/Front/" + item.name);
 					bodyItems [6].MakePixelPerfect ();
-					backhairs.mainTexture = Resources.Load<Texture> ("BodyItems/Hair/Back/" + ItemName.name);
+					backhairs.mainTexture = Resources.Load<Texture> ("BodyItems/Hair/Back/" + item.name);
 					backhairs.MakePixelPerfect ();
 				}
 
 				EmitShineNew.Instance.EmitTheParticles();
 			} else {
-				InAppPurchases.Instance.itemToUnlock = itemsToUnlock;
+				InAppPurchases.Instance.itemToUnlock = itemToUnlock;
 				InAppPurchases.Instance.itemToUnlockText = "Hairs";
-				InAppPurchases.Instance.itemToUnlockTexture = ItemName.gameObject.GetComponent<UITexture> ().mainTexture;
+				InAppPurchases.Instance.itemToUnlockTexture = item.gameObject.GetComponent<UITexture> ().mainTexture;
 				GameNavigationController.Instance.PushPanel (GameNavigationController.GameState.WatchVideoPopUp);
 			}
 		}

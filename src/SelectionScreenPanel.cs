@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class SelectionScreenPanel : BasePanel
 {
-    BaseItem itemsToUnlock;
+    BaseItem itemToUnlock;
     public GameObject selectionGrid;
     public GameObject[] charactersInGrid;
 
@@ -47,7 +47,7 @@ public class SelectionScreenPanel : BasePanel
     {
         // The object's name is both the dictionary key and the character number, e.g. "3" selects
         // character 3.
-        itemsToUnlock = Singleton<GameManager>.Instance.charactersDictionary[character.name];
+        itemToUnlock = Singleton<GameManager>.Instance.charactersDictionary[character.name];
 
         if (!Singleton<GameManager>.Instance.charactersDictionary[character.name].isLocked)
         {
@@ -59,7 +59,7 @@ public class SelectionScreenPanel : BasePanel
         }
         else
         {
-            Singleton<InAppPurchases>.Instance.itemToUnlock = itemsToUnlock;
+            Singleton<InAppPurchases>.Instance.itemToUnlock = itemToUnlock;
             Singleton<InAppPurchases>.Instance.itemToUnlockText = "Character";
             Singleton<InAppPurchases>.Instance.itemToUnlockTexture = charactersInGrid[1].transform.GetChild(0).gameObject.GetComponent<UITexture>().mainTexture;
             GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.WatchVideoPopUp);
