@@ -20,11 +20,11 @@ public class MakeOver : BasePanel
 
 	bool banglesScrollcheck, dressesScrollcheck, eyesScrollcheck, hairScrollcheck, shirtScrollcheck, shoesScrollcheck, skirtScrollcheck;
 	Vector3 allSkirtPositions,skirt5Positions, allcharacterHairPositions,lastCharacterHairPositions;
-	Vector3 shoesPlacementPosition,shoesGridPosition;
-	Vector3 banglesPlacementPosition,banglesGridPosition;
-	Vector3 dressesPlacementPosition,dressesGridPosition;
-	Vector3 shirtPlacementPosition,shirtGridPosition;
-	Vector3 skirtPlacementPosition,skirtGridPosition;
+	Vector3 shoesPlacementPosition;
+	Vector3 banglesPlacementPosition;
+	Vector3 dressesPlacementPosition;
+	Vector3 shirtPlacementPosition;
+	Vector3 skirtPlacementPosition;
 	void Start ()
 	{
 		GoogleAnalytics.LogScreenView ("DressUp Screen");
@@ -256,8 +256,7 @@ public class MakeOver : BasePanel
 				SoundManager.Instance.PlayButton1Sound ();
 				// The worn item starts on top of the tapped grid cell and then tweens to its
 				// placement spot over 0.7 seconds.
-				banglesGridPosition = new Vector3 (item.transform.position.x, item.transform.position.y, item.transform.position.z);
-				bodyItems [0].transform.position = banglesGridPosition;
+				bodyItems [0].transform.position = item.transform.position;
 				GameManager.Instance.banglesName = item.name;
 				banglesUsed = true;
 				bodyItems [0].mainTexture = Resources.Load<Texture> ("BodyItems/Bangles/" + item.name);
@@ -292,8 +291,7 @@ public class MakeOver : BasePanel
 			itemToUnlock = GameManager.Instance.dressDictionary [item.name];
 			if (!GameManager.Instance.dressDictionary [item.name].isLocked) {
 				SoundManager.Instance.PlayButton1Sound ();
-				dressesGridPosition = new Vector3 (item.transform.position.x, item.transform.position.y, item.transform.position.z);
-				bodyItems [1].transform.position = dressesGridPosition;
+				bodyItems [1].transform.position = item.transform.position;
 				GameManager.Instance.dressName = item.name;
 				dressesUsed = true;
 				bodyItems [1].mainTexture = Resources.Load<Texture> ("BodyItems/Dress/" + item.name);
@@ -327,8 +325,7 @@ public class MakeOver : BasePanel
 			itemToUnlock = GameManager.Instance.shirtDictionary [item.name];
 			if (!GameManager.Instance.shirtDictionary [item.name].isLocked) {
 				SoundManager.Instance.PlayButton1Sound ();
-				shirtGridPosition = new Vector3 (item.transform.position.x, item.transform.position.y, item.transform.position.z);
-				bodyItems [2].transform.position = shirtGridPosition;
+				bodyItems [2].transform.position = item.transform.position;
 				GameManager.Instance.shirtName = item.name;
 				shirtUsed = true;
 				bodyItems [2].mainTexture = Resources.Load<Texture> ("BodyItems/Shirts/" + item.name);
@@ -369,11 +366,10 @@ public class MakeOver : BasePanel
 					bodyItems [3].transform.localPosition = allSkirtPositions;
 				}
 				// Read only after the local position above is set, so the tween lands on the
-				// per-skirt spot. Moving this below the grid-position assignment would send the
-				// skirt back to the grid item.
+				// per-skirt spot. Moving this below the line that puts the skirt on the grid item
+				// would send it back there.
 				skirtPlacementPosition = bodyItems [3].gameObject.transform.position;
-				skirtGridPosition = new Vector3 (item.transform.position.x, item.transform.position.y, item.transform.position.z);
-				bodyItems [3].transform.position = skirtGridPosition;
+				bodyItems [3].transform.position = item.transform.position;
 				GameManager.Instance.skirtName = item.name;
 				skirtUsed = true;
 				bodyItems [3].mainTexture = Resources.Load<Texture> ("BodyItems/Skirts/" + item.name);
@@ -403,8 +399,7 @@ public class MakeOver : BasePanel
 			itemToUnlock = GameManager.Instance.shoesDictionary [item.name];
 			if (!GameManager.Instance.shoesDictionary [item.name].isLocked) {
 				SoundManager.Instance.PlayButton1Sound ();
-				shoesGridPosition = new Vector3 (item.transform.position.x, item.transform.position.y, item.transform.position.z);
-				bodyItems [4].transform.position = shoesGridPosition;
+				bodyItems [4].transform.position = item.transform.position;
 				GameManager.Instance.shoesName = item.name;
 				shoesUsed = true;
 				bodyItems [4].mainTexture = Resources.Load<Texture> ("BodyItems/Shoes/" + item.name);
@@ -472,7 +467,6 @@ public class MakeOver : BasePanel
 				backhairs.transform.localPosition = lastCharacterHairPositions;
 				fronthairs.transform.localPosition = lastCharacterHairPositions;
 				backhairs.mainTexture = Resources.Load<Texture> ("Girls/Girl3/Hair-Back");
-				backhairs.MakePixelPerfect ();
 				backhairs.MakePixelPerfect ();
 				fronthairs.mainTexture = Resources.Load<Texture> ("Girls/Girl3/HAir");
 				fronthairs.MakePixelPerfect ();

@@ -52,8 +52,7 @@ public class SelectionScreenPanel : BasePanel
         if (!Singleton<GameManager>.Instance.charactersDictionary[character.name].isLocked)
         {
             EmitSlectionParticle.Instance.EmitTheParticles();
-            int value = int.Parse(character.name);
-            Singleton<GameManager>.Instance.characterNumber = value;
+            Singleton<GameManager>.Instance.characterNumber = int.Parse(character.name);
             // The 1.5 s delay lets the selection particles play before the dress-up panel opens.
             Invoke("SwitchPanel", 1.5f);
         }
