@@ -38,10 +38,10 @@ public class UIViewport : MonoBehaviour
 				// 0.2, 0.5, 0.6).
 				Rect rect = new Rect(v0.x / Screen.width, v1.y / Screen.height, (v1.x - v0.x) / Screen.width, (v0.y - v1.y) / Screen.height);
 				// The ortho size follows the rect height, so fullSize applies at full height.
-				float aspect = fullSize * rect.height;
+				float size = fullSize * rect.height;
 			
 				if (rect != mCam.rect) mCam.rect = rect;
-				if (mCam.orthographicSize != aspect) mCam.orthographicSize = aspect;
+				if (mCam.orthographicSize != size) mCam.orthographicSize = size;
 				mCam.enabled = true;
 			}
 			else
