@@ -357,7 +357,7 @@ public class MakeOver : BasePanel
 			itemToUnlock = GameManager.Instance.skirtsDictionary [item.name];
 			if (!GameManager.Instance.skirtsDictionary [item.name].isLocked) {
 				SoundManager.Instance.PlayButton1Sound ();
-				// Skirt "5" sits two units lower on x and two higher on y than the others: (-176,
+				// Skirt "5" sits one unit further right and two higher than the others: (-176,
 				// 8) against (-177, 6). The local position is set before its world position is
 				// read as the tween target.
 				if (item.name == "5") {

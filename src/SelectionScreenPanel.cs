@@ -45,8 +45,8 @@ public class SelectionScreenPanel : BasePanel
 
     public void OnCharacterSelection(GameObject character)
     {
-        // The object's name is both the dictionary key and the character number, e.g. "3" selects
-        // character 3.
+        // The object's name is both the dictionary key and the character number, e.g. "2" selects
+        // character number 2.
         itemToUnlock = Singleton<GameManager>.Instance.charactersDictionary[character.name];
 
         if (!Singleton<GameManager>.Instance.charactersDictionary[character.name].isLocked)
